@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Linq.Expressions;
 
 namespace CreateLivePlanos
 {
